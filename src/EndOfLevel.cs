@@ -71,13 +71,14 @@ public class EndOfLevel : MonoBehaviour {
 		}
 		//Player dies button, etc.
 		if (PlayerDied){
-			// Time.timeScale stays 0 until Restart sets it back; Main Menu leaves it at 0.
+			// Time.timeScale stays 0 until Main Menu or Restart sets it back.
 			Time.timeScale = 0;
 			GUI.Box (new Rect (Screen.width/2-175,Screen.height/2-200,350,400), "Game Over");	
 			if(GUI.Button (new Rect (Screen.width/2-125,Screen.height/2-160,250,80), "Main Menu")){
 				//Go back to the main menu
 				PlayerDied = false;
 				Application.LoadLevel(0);
+				Time.timeScale = 1;
 			}
 			if(GUI.Button (new Rect (Screen.width/2-125,Screen.height/2-60,250,80), "Restart")){
 				//Retry current level
@@ -108,8 +109,8 @@ public class EndOfLevel : MonoBehaviour {
 			CameraController.campos = 4;
 			player.renderer.enabled = false;
 			rocketfire.particleSystem.enableEmission = true;
-			// temp is never assigned here, so every player entry starts the launch coroutine.
 			if (temp == 0){
+				temp = 1;
 				StartCoroutine(WaitAndFly());
 			}
 		}

@@ -20,6 +20,8 @@ public class GamePause : MonoBehaviour {
 
 			if (GUI.Button (new Rect (Screen.width / 2 - 125, Screen.height / 2 - 160, 250, 80), "Main Menu")) {
 				Application.LoadLevel(0);
+				GamePaused = false;
+				Time.timeScale = 1f;
 			}
 
 			if (GUI.Button (new Rect (Screen.width / 2 - 125, Screen.height / 2 - 60, 250, 80), "Restart")) {
