@@ -8,7 +8,7 @@ using System.Reflection;
 namespace UnityEngine {
 	/// <summary>The host's side: the start registers the scenes, loads one and runs frames.</summary>
 	public static class Engine {
-		public const float step = 0.02f;
+		const float step = 0.02f;
 		public static List<(string name, Action build)> scenes = new List<(string, Action)>();
 		public static List<GameObject> objects = new List<GameObject>();
 		public static bool quit;
@@ -90,10 +90,8 @@ namespace UnityEngine {
 					now.Add((a, b));
 					if (touching.Contains((a, b)))
 						continue;
-					foreach (MonoBehaviour s in Scripts(new[] { a.gameObject }))
-						Call(s, "OnTriggerEnter", b);
-					foreach (MonoBehaviour s in Scripts(new[] { b.gameObject }))
-						Call(s, "OnTriggerEnter", a);
+					foreach (MonoBehaviour s in Scripts(new[] { a.gameObject, b.gameObject }))
+						Call(s, "OnTriggerEnter", s.gameObject == a.gameObject ? b : a);
 				}
 			touching = now;
 		}
