@@ -105,7 +105,6 @@ public static class Program {
 			return "";
 		string name = string.Join(" ", words.Skip(1));
 		GameObject target = GameObject.Find(name);
-		Rect? texture = target?.guiTexture?.pixelInset;
 		switch (words[0]) {
 		case "show":
 			return name == "" ? Show() : target == null ? "no " + name + "\n" : Describe(target);
@@ -113,8 +112,8 @@ public static class Program {
 			var button = GUI.drawn.FirstOrDefault(d => d.kind == "button" && d.text == name);
 			if (button.text != null)
 				Input.Click(new Vector2(button.rect.center.x, Screen.height - button.rect.center.y));
-			else if (texture != null)
-				Input.Click(texture.Value.center);
+			else if (TextureRect(name) is Rect pad)
+				Input.Click(pad.center);
 			else
 				return "no " + name + "\n";
 			break;
@@ -125,10 +124,8 @@ public static class Program {
 			Input.SetAxis(words[1], Number(words[2]));
 			break;
 		case "touch":
-			texture = GameObject.Find(words[1])?.guiTexture?.pixelInset;
-			if (texture == null)
+			if (!(TextureRect(words[1]) is Rect r))
 				return "no " + words[1] + "\n";
-			Rect r = texture.Value;
 			float x = words.Length > 3 ? Number(words[2]) : 0, y = words.Length > 3 ? Number(words[3]) : 0;
 			Input.Down(new Vector2(r.center.x + x * r.width / 2, r.center.y + y * r.height / 2));
 			break;
@@ -145,6 +142,8 @@ public static class Program {
 		Engine.Frame();
 		return "";
 	}
+
+	static Rect? TextureRect(string name) => GameObject.Find(name)?.guiTexture?.pixelInset;
 
 	static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
 
