@@ -26,7 +26,10 @@ public class PlayerController : MonoBehaviour {
 	
 	void Update () {
 		GameObject playerEngine = GameObject.Find("Player");
-		Vector3 keysDirection=new Vector3(Input.GetAxis ("Horizontal"),0,Input.GetAxis ("Vertical"));
+		// A force added here acts at the next physics step, so each is scaled by this frame's share
+		// of a step; the push per second is then the same at any frame rate.
+		float stepShare=Time.deltaTime/Time.fixedDeltaTime;
+		Vector3 keysDirection=new Vector3(Input.GetAxis ("Horizontal"),0,Input.GetAxis ("Vertical"))*stepShare;
 		// Hides all arrows when the stick is inside the 0.5 dead zone on both axes; a campos
 		// outside 0 to 3 otherwise leaves arrows as they were.
 		if (Mathf.Abs(TP.position.y)<0.5f & Mathf.Abs(TP.position.x)<0.5f)
@@ -44,14 +47,14 @@ public class PlayerController : MonoBehaviour {
 			// together.
 			playerEngine.rigidbody.AddForce(keysDirection.x*accelerationKeyboard,0,keysDirection.z*accelerationKeyboard);
 			// Joystick force applies only past minShift, so at TP.position.x of 0.8 the push is
-			// 0.8*60=48 and at 0.4 it is zero.
+			// 0.8*60=48 per physics step and at 0.4 it is zero.
 			if(Mathf.Abs(TP.position.x)>minShift)
 			{
-				playerEngine.rigidbody.AddForce(TP.position.x*acceleration,0,0);
+				playerEngine.rigidbody.AddForce(TP.position.x*acceleration*stepShare,0,0);
 			}
 		    if(Mathf.Abs(TP.position.y)>minShift)
 			{
-				playerEngine.rigidbody.AddForce(0,0,TP.position.y*acceleration);
+				playerEngine.rigidbody.AddForce(0,0,TP.position.y*acceleration*stepShare);
 			}
 			if(TP.position.x<-0.5f)
 			{
@@ -81,11 +84,11 @@ public class PlayerController : MonoBehaviour {
 			
 			if(Mathf.Abs(TP.position.x)>minShift)
 			{
-				playerEngine.rigidbody.AddForce(0,0,-TP.position.x*acceleration);
+				playerEngine.rigidbody.AddForce(0,0,-TP.position.x*acceleration*stepShare);
 			}
 		    if(Mathf.Abs(TP.position.y)>minShift)
 			{
-				playerEngine.rigidbody.AddForce(TP.position.y*acceleration,0,0);
+				playerEngine.rigidbody.AddForce(TP.position.y*acceleration*stepShare,0,0);
 			}
 			// The arrows are rotated with the force, so they show the world direction of the push
 			// rather than the stick direction.
@@ -116,11 +119,11 @@ public class PlayerController : MonoBehaviour {
 			playerEngine.rigidbody.AddForce(-keysDirection.x*accelerationKeyboard,0,-keysDirection.z*accelerationKeyboard);
 			if(Mathf.Abs(TP.position.x)>minShift)
 			{
-				playerEngine.rigidbody.AddForce(-TP.position.x*acceleration,0,0);
+				playerEngine.rigidbody.AddForce(-TP.position.x*acceleration*stepShare,0,0);
 			}
 		    if(Mathf.Abs(TP.position.y)>minShift)
 			{
-				playerEngine.rigidbody.AddForce(0,0,-TP.position.y*acceleration);
+				playerEngine.rigidbody.AddForce(0,0,-TP.position.y*acceleration*stepShare);
 			}
 			if(TP.position.x<-0.5f)
 			{
@@ -149,11 +152,11 @@ public class PlayerController : MonoBehaviour {
 			playerEngine.rigidbody.AddForce(-keysDirection.z*accelerationKeyboard,0,keysDirection.x*accelerationKeyboard);
 			if(Mathf.Abs(TP.position.x)>minShift)
 			{
-				playerEngine.rigidbody.AddForce(0,0,TP.position.x*acceleration);
+				playerEngine.rigidbody.AddForce(0,0,TP.position.x*acceleration*stepShare);
 			}
 		    if(Mathf.Abs(TP.position.y)>minShift)
 			{
-				playerEngine.rigidbody.AddForce(-TP.position.y*acceleration,0,0);
+				playerEngine.rigidbody.AddForce(-TP.position.y*acceleration*stepShare,0,0);
 			}
 			if(TP.position.x<-0.5f)
 			{

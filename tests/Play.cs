@@ -15,6 +15,7 @@ public abstract class Play {
 	protected Play() {
 		GamePause.GamePaused = EndOfLevel.LevelComplete = EndOfLevel.PlayerDied = false;
 		Time.timeScale = 1;
+		Time.captureFramerate = 0;
 		Engine.quit = false;
 		Input.SetAxis("Horizontal", 0);
 		Input.SetAxis("Vertical", 0);

@@ -25,6 +25,10 @@ public class PlayTests : Play {
 	[Fact]
 	public void KeysPushTheBallAt45Newtons() {
 		Assert.Contains("velocity (0.00, 0.00, -0.22)", Level("axis Vertical 1", "frames 1", "show Player"));
+		// Twice the frame rate over the same 0.04 s gives the same push.
+		Input.SetAxis("Vertical", 0);
+		Time.captureFramerate = 100;
+		Assert.Contains("velocity (0.00, 0.00, -0.22)", Level("frames 1", "axis Vertical 1", "frames 3", "show Player"));
 	}
 
 	[Theory]

@@ -8,18 +8,19 @@ using System.Reflection;
 namespace UnityEngine {
 	/// <summary>The host's side: the start registers the scenes, loads one and runs frames.</summary>
 	public static class Engine {
-		const float step = 0.02f;
 		public static List<(string name, Action build)> scenes = new List<(string, Action)>();
 		public static List<GameObject> objects = new List<GameObject>();
 		public static bool quit;
 		internal static int loaded, pending = -1;
 		static List<(IEnumerator routine, float at)> routines = new List<(IEnumerator, float)>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		static float owed;
 
 		public static void Load(int index) {
 			objects.Clear();
 			routines.Clear();
 			touching.Clear();
+			owed = 0;
 			loaded = index;
 			pending = -1;
 			scenes[index].build();
@@ -31,12 +32,14 @@ namespace UnityEngine {
 				s.started = true;
 				Call(s, "Start");
 			}
-			if (Time.timeScale > 0) {
-				Time.deltaTime = step;
+			float frame = Time.captureFramerate > 0 ? 1f / Time.captureFramerate : Time.fixedDeltaTime;
+			// Physics steps run as often as this frame's game time owes them, every 0.02 s at any frame rate.
+			for (owed += frame * Time.timeScale; owed > 0; owed -= Time.fixedDeltaTime) {
+				Time.deltaTime = Time.fixedDeltaTime;
 				Send("FixedUpdate");
 				Physics();
 			}
-			Time.deltaTime = step * Time.timeScale;
+			Time.deltaTime = frame * Time.timeScale;
 			Send("Update");
 			foreach (var r in routines.Where(r => r.at <= Time.time).ToList()) {
 				routines.Remove(r);
@@ -44,7 +47,7 @@ namespace UnityEngine {
 			}
 			GUI.drawn.Clear();
 			Send("OnGUI");
-			Time.time += step * Time.timeScale;
+			Time.time += frame * Time.timeScale;
 			Input.EndFrame();
 			if (pending >= 0)
 				Load(pending);
@@ -79,7 +82,7 @@ namespace UnityEngine {
 		/// <summary>Moves the bodies, then tells both objects of each pair that has just begun to overlap.</summary>
 		static void Physics() {
 			foreach (GameObject o in objects)
-				o.rigidbody?.Step(step);
+				o.rigidbody?.Step(Time.fixedDeltaTime);
 			var now = new HashSet<(Collider, Collider)>();
 			List<Collider> on = objects.Select(o => o.collider).Where(c => c != null && c.enabled).ToList();
 			for (int i = 0; i < on.Count; i++)
@@ -98,7 +101,8 @@ namespace UnityEngine {
 	}
 
 	public static class Time {
-		public static float time, deltaTime, timeScale = 1;
+		public static float time, deltaTime, timeScale = 1, fixedDeltaTime = 0.02f;
+		public static int captureFramerate;
 	}
 
 	public static class Application {
