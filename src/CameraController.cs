@@ -7,7 +7,7 @@ using System.Collections;
 /// </summary>
 public class CameraController : MonoBehaviour {
 
-	private int temp;
+	private int cooldown;
 	/// <summary>
 	/// Static so other scripts can set it. It survives scene loads, which is why Start and the
 	/// pause menu's restart both put it back to 2, the front view.
@@ -19,13 +19,13 @@ public class CameraController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Holds temp at 1 for 0.3 s so one press changes the view only once. Update skips touch and
-	/// mouse input until temp returns to 0.
+	/// Holds cooldown at 1 for 0.3 s so one press changes the view only once. Update skips touch and
+	/// mouse input until cooldown returns to 0.
 	/// </summary>
 	IEnumerator WaitAndReset() {
-		temp = 1;
+		cooldown = 1;
 		yield return new WaitForSeconds(.3f);
-		temp = 0;
+		cooldown = 0;
 	}
 
 	void touchCam() {
@@ -91,12 +91,12 @@ public class CameraController : MonoBehaviour {
 
 	void Update () {
 
-		if (temp == 0) {
+		if (cooldown == 0) {
 			touchCam ();
 			mouseCam ();
 		}
 
-		// The space key is not held back by temp, and it only steps forward.
+		// The space key is not held back by cooldown, and it only steps forward.
 		if(Input.GetKeyDown("space")) {
 			if(campos<3) {
 				campos = campos + 1;

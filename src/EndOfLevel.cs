@@ -3,7 +3,7 @@ using System.Collections;
 
 public class EndOfLevel : MonoBehaviour {
 
-	int temp;
+	int launched;
 	public static bool LevelComplete = false;
 	public static bool PlayerDied;
 	int i;
@@ -109,8 +109,8 @@ public class EndOfLevel : MonoBehaviour {
 			CameraController.campos = 4;
 			player.renderer.enabled = false;
 			rocketfire.particleSystem.enableEmission = true;
-			if (temp == 0){
-				temp = 1;
+			if (launched == 0){
+				launched = 1;
 				StartCoroutine(WaitAndFly());
 			}
 		}
