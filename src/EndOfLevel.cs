@@ -7,7 +7,7 @@ public class EndOfLevel : MonoBehaviour {
 	public static bool LevelComplete = false;
 	public static bool PlayerDied;
 	int i;
-	int totLevels;
+	int totalScore;
 	int showScore;
 
 
@@ -37,20 +37,20 @@ public class EndOfLevel : MonoBehaviour {
 			PlayerPrefs.SetInt(GameController.Levelname, GameController.tempScore);
 			PlayerPrefs.Save();
 			GameObject.Find("TotalScore").guiText.enabled = GameObject.Find("Total").guiText.enabled = true; 
-			// i and totLevels are fields that are never reset, so the sum over the "N_level" keys
+			// i and totalScore are fields that are never reset, so the sum over the "N_level" keys
 			// runs once per instance; later frames skip the loop.
 			while(i != Application.levelCount){
-				totLevels = totLevels + PlayerPrefs.GetInt(i+"_level");
+				totalScore = totalScore + PlayerPrefs.GetInt(i+"_level");
 				i++;
 			}
 			// Counts the shown total up by 10 per OnGUI call until it reaches the sum, then snaps
 			// to the exact value.
-			if (showScore < totLevels){	
+			if (showScore < totalScore){	
 				showScore += 10;
 				GameObject.Find("TotalScore").guiText.text = showScore+"";
 			}
-			if (showScore >= totLevels){	
-				GameObject.Find("TotalScore").guiText.text = totLevels+"";
+			if (showScore >= totalScore){	
+				GameObject.Find("TotalScore").guiText.text = totalScore+"";
 			}
 			GUI.Box (new Rect (Screen.width/2-175,Screen.height/2-200,350,400), "Level Complete");
 			if(GUI.Button (new Rect (Screen.width/2-125,Screen.height/2-160,250,80), "Next Level")){
