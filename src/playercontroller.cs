@@ -32,7 +32,7 @@ public class PlayerController : MonoBehaviour {
 		Vector3 keysDirection=new Vector3(Input.GetAxis ("Horizontal"),0,Input.GetAxis ("Vertical"))*stepShare;
 		// Hides all arrows when the stick is inside the 0.5 dead zone on both axes; a campos
 		// outside 0 to 3 otherwise leaves arrows as they were.
-		if (Mathf.Abs(TP.position.y)<0.5f & Mathf.Abs(TP.position.x)<0.5f)
+		if (Mathf.Abs(TP.position.y)<minShift & Mathf.Abs(TP.position.x)<minShift)
 		{
 			GameObject.Find("arrowXn").renderer.enabled=false;
 			GameObject.Find("arrowXp").renderer.enabled=false;
@@ -56,22 +56,22 @@ public class PlayerController : MonoBehaviour {
 			{
 				playerEngine.rigidbody.AddForce(0,0,TP.position.y*acceleration*stepShare);
 			}
-			if(TP.position.x<-0.5f)
+			if(TP.position.x<-minShift)
 			{
 				GameObject.Find("arrowXn").renderer.enabled=true;
 			}
 			else GameObject.Find("arrowXn").renderer.enabled=false;
-			if(TP.position.x>0.5f)
+			if(TP.position.x>minShift)
 			{
 				GameObject.Find("arrowXp").renderer.enabled=true;
 			}
 			else GameObject.Find("arrowXp").renderer.enabled=false;
-			if(TP.position.y>0.5f)
+			if(TP.position.y>minShift)
 			{
 				GameObject.Find("arrowYp").renderer.enabled=true;
 			}
 			else GameObject.Find("arrowYp").renderer.enabled=false;
-			if(TP.position.y<-0.5f)
+			if(TP.position.y<-minShift)
 			{
 				GameObject.Find("arrowYn").renderer.enabled=true;
 			}
@@ -92,22 +92,22 @@ public class PlayerController : MonoBehaviour {
 			}
 			// The arrows are rotated with the force, so they show the world direction of the push
 			// rather than the stick direction.
-			if(TP.position.x<-0.5f)
+			if(TP.position.x<-minShift)
 			{
 				GameObject.Find("arrowYp").renderer.enabled=true;
 			}
 			else GameObject.Find("arrowYp").renderer.enabled=false;
-			if(TP.position.x>0.5f)
+			if(TP.position.x>minShift)
 			{
 				GameObject.Find("arrowYn").renderer.enabled=true;
 			}
 			else GameObject.Find("arrowYn").renderer.enabled=false;
-			if(TP.position.y>0.5f)
+			if(TP.position.y>minShift)
 			{
 				GameObject.Find("arrowXp").renderer.enabled=true;
 			}
 			else GameObject.Find("arrowXp").renderer.enabled=false;
-			if(TP.position.y<-0.5f)
+			if(TP.position.y<-minShift)
 			{
 				GameObject.Find("arrowXn").renderer.enabled=true;
 			}
@@ -125,22 +125,22 @@ public class PlayerController : MonoBehaviour {
 			{
 				playerEngine.rigidbody.AddForce(0,0,-TP.position.y*acceleration*stepShare);
 			}
-			if(TP.position.x<-0.5f)
+			if(TP.position.x<-minShift)
 			{
 				GameObject.Find("arrowXp").renderer.enabled=true;
 			}
 			else GameObject.Find("arrowXp").renderer.enabled=false;
-			if(TP.position.x>0.5f)
+			if(TP.position.x>minShift)
 			{
 				GameObject.Find("arrowXn").renderer.enabled=true;
 			}
 			else GameObject.Find("arrowXn").renderer.enabled=false;
-			if(TP.position.y>0.5f)
+			if(TP.position.y>minShift)
 			{
 				GameObject.Find("arrowYn").renderer.enabled=true;
 			}
 			else GameObject.Find("arrowYn").renderer.enabled=false;
-			if(TP.position.y<-0.5f)
+			if(TP.position.y<-minShift)
 			{
 				GameObject.Find("arrowYp").renderer.enabled=true;
 			}
@@ -158,22 +158,22 @@ public class PlayerController : MonoBehaviour {
 			{
 				playerEngine.rigidbody.AddForce(-TP.position.y*acceleration*stepShare,0,0);
 			}
-			if(TP.position.x<-0.5f)
+			if(TP.position.x<-minShift)
 			{
 				GameObject.Find("arrowYn").renderer.enabled=true;
 			}
 			else GameObject.Find("arrowYn").renderer.enabled=false;
-			if(TP.position.x>0.5f)
+			if(TP.position.x>minShift)
 			{
 				GameObject.Find("arrowYp").renderer.enabled=true;
 			}
 			else GameObject.Find("arrowYp").renderer.enabled=false;
-			if(TP.position.y>0.5f)
+			if(TP.position.y>minShift)
 			{
 				GameObject.Find("arrowXn").renderer.enabled=true;
 			}
 			else GameObject.Find("arrowXn").renderer.enabled=false;
-			if(TP.position.y<-0.5f)
+			if(TP.position.y<-minShift)
 			{
 				GameObject.Find("arrowXp").renderer.enabled=true;
 			}
