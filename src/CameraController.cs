@@ -117,38 +117,37 @@ public class CameraController : MonoBehaviour {
 		GameObject cam3 = GameObject.Find("rightObj");
 		GameObject campEnd = GameObject.Find("EndGameObj");
 		Quaternion myrot = Quaternion.Euler(0, 0, 0);
-		Vector3 player = new Vector3 (playerObj.rigidbody.position.x, playerObj.rigidbody.position.y, playerObj.rigidbody.position.z);
-		Vector3 campos0 = new Vector3(cam0.transform.position.x, cam0.transform.position.y, cam0.transform.position.z);
+		Vector3 target = cam0.transform.position;
 		
-		transform.position = player;
+		transform.position = playerObj.rigidbody.position;
 		
 
 		if (campos == 0) {
-			campos0 = new Vector3(cam0.transform.position.x, cam0.transform.position.y, cam0.transform.position.z);
+			target = cam0.transform.position;
 			// In FixedUpdate Time.deltaTime is the fixed step. At 0.02 s the factor is 0.18, so
 			// each step covers 18% of the remaining gap.
-			cameraObj.transform.position = Vector3.Lerp (cameraObj.transform.position, campos0, Time.deltaTime * 9f);
+			cameraObj.transform.position = Vector3.Lerp (cameraObj.transform.position, target, Time.deltaTime * 9f);
 			myrot = Quaternion.Euler (35, 0, 0);
 
 			cameraObj.transform.rotation = Quaternion.Lerp (cameraObj.transform.rotation, myrot, Time.deltaTime * 9f);
 		} 
 		if (campos == 1) {
-			campos0 = new Vector3 (cam1.transform.position.x, cam1.transform.position.y, cam1.transform.position.z);
-			cameraObj.transform.position = Vector3.Lerp (cameraObj.transform.position, campos0, Time.deltaTime * 9f);
+			target = cam1.transform.position;
+			cameraObj.transform.position = Vector3.Lerp (cameraObj.transform.position, target, Time.deltaTime * 9f);
 			myrot = Quaternion.Euler (35, 90, 0);
 
 			cameraObj.transform.rotation = Quaternion.Lerp (cameraObj.transform.rotation, myrot, Time.deltaTime * 9f);
 		}
 		if (campos == 2) {
-			campos0 = new Vector3(cam2.transform.position.x, cam2.transform.position.y, cam2.transform.position.z);
-			cameraObj.transform.position = Vector3.Lerp (cameraObj.transform.position, campos0, Time.deltaTime * 9f);
+			target = cam2.transform.position;
+			cameraObj.transform.position = Vector3.Lerp (cameraObj.transform.position, target, Time.deltaTime * 9f);
 			myrot = Quaternion.Euler (35, 180, 0);
 
 			cameraObj.transform.rotation = Quaternion.Lerp (cameraObj.transform.rotation, myrot, Time.deltaTime * 9f);
 		}
 		if (campos == 3) {
-			campos0 = new Vector3(cam3.transform.position.x, cam3.transform.position.y, cam3.transform.position.z);
-			cameraObj.transform.position = Vector3.Lerp (cameraObj.transform.position, campos0, Time.deltaTime * 9f);
+			target = cam3.transform.position;
+			cameraObj.transform.position = Vector3.Lerp (cameraObj.transform.position, target, Time.deltaTime * 9f);
 			myrot = Quaternion.Euler (35, 270, 0);
 
 			cameraObj.transform.rotation = Quaternion.Lerp (cameraObj.transform.rotation, myrot, Time.deltaTime * 9f);
@@ -156,8 +155,8 @@ public class CameraController : MonoBehaviour {
 		// 4 is outside the 0–3 cycle the inputs produce. It eases toward EndGameObj at slower
 		// rates: 5 for position, 8 for rotation.
 		if (campos == 4) {
-			campos0 = new Vector3 (campEnd.transform.position.x, campEnd.transform.position.y, campEnd.transform.position.z);
-			cameraObj.transform.position = Vector3.Lerp (cameraObj.transform.position, campos0, Time.deltaTime * 5f);
+			target = campEnd.transform.position;
+			cameraObj.transform.position = Vector3.Lerp (cameraObj.transform.position, target, Time.deltaTime * 5f);
 			myrot = Quaternion.Euler (35, 180, 0);
 			cameraObj.transform.rotation = Quaternion.Lerp (cameraObj.transform.rotation, myrot, Time.deltaTime * 8f);
 		}
